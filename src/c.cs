@@ -81,7 +81,31 @@ public sealed class IniSection {
 		myLValues = new List<String>();
 		myLLastCommentForKeys = new List<String>();
 	}
-
+	
+	public String Name { get { return myName; } }
+	
+	public void AddComment(String comment) {
+		myLComments.Add(comment);
+	}
+	
+	public void Add(String key, String value, String lastComment) {
+		myLKeys.Add(key);
+		myLValues.Add(value);
+		myLLastCommentForKeys.Add(lastComment);
+	}
+	
+	public List<String> GetKeys() {
+		return new List<String>(myLKeys);
+	}
+	
+	/// <summary>
+	/// Keys are matched without regard to case; the first of a repeated key wins. Null where the
+	/// key is missing.
+	/// </summary>
+	public String GetValue(String key) {
+		int index = myLKeys.FindIndex(k => String.Equals(k, key, StringComparison.OrdinalIgnoreCase));
+		return index < 0 ? null : myLValues[index];
+	}
 }
 internal sealed partial class ByteCursor {
     private readonly byte[] src;
