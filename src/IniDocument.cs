@@ -110,13 +110,6 @@ public sealed partial class IniDocument {
 	/// </summary>
 	public Dictionary<String, String> GetSection(String name) {
 		IniSection found = FindSection(name);
-		if(found == null)
-			return null;
-		Dictionary<String, String> values = new Dictionary<String, String>(StringComparer.OrdinalIgnoreCase);
-		foreach(String key in found.GetKeys()) {
-			if(!values.ContainsKey(key))
-				values.Add(key, found.GetValue(key));
-		}
-		return values;
+		return found == null ? null : found.GetValues();
 	}
 }

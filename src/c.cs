@@ -99,6 +99,18 @@ public sealed class IniSection {
 	}
 	
 	/// <summary>
+	/// Key to value in file order; the first of a repeated key wins.
+	/// </summary>
+	public Dictionary<String, String> GetValues() {
+		Dictionary<String, String> values = new Dictionary<String, String>(StringComparer.OrdinalIgnoreCase);
+		for(int i = 0; i < myLKeys.Count; i++) {
+			if(!values.ContainsKey(myLKeys[i]))
+				values.Add(myLKeys[i], myLValues[i]);
+		}
+		return values;
+	}
+	
+	/// <summary>
 	/// Keys are matched without regard to case; the first of a repeated key wins. Null where the
 	/// key is missing.
 	/// </summary>
