@@ -126,7 +126,7 @@ public sealed class ConfigReport
         // Get a version strings.
         Version = editorFile.GetString(StringResolver.ResolveString(386735960), StringResolver.ResolveString(386735948), StringResolver.ResolveString(386730937));
         // Set the changes string.
-        if (HasIssues)
+        if (!HasIssues)
         {
             StatusText = StatusOkText;
             StatusDetail = StatusOkDetail;
