@@ -90,7 +90,7 @@ public sealed class SelectionForm : Form
         else
         {
             // No files.  Close.
-            CloseButton.PerformClick();
+            OnCloseButtonClick(CloseButton, EventArgs.Empty);
         }
     }
 
