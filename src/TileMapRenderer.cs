@@ -343,6 +343,7 @@ internal sealed class TileMapRenderer
         Bitmap result = new Bitmap(image.Width * scale, image.Height * scale);
         Graphics graphics = Graphics.FromImage(result);
         graphics.InterpolationMode = InterpolationMode.NearestNeighbor;
+        graphics.PixelOffsetMode = PixelOffsetMode.Half;
         graphics.DrawImage(image, 0, 0, result.Width, result.Height);
         image.Dispose();
         DrawMarkers(ref graphics, scale);
