@@ -3,7 +3,11 @@ using System;
 /// <summary>
 /// Reads forward through a byte array. Words are 16-bit little-endian.
 /// </summary>
-internal sealed partial class ByteCursor {
+internal sealed class ByteCursor {
+    private readonly byte[] src;
+    private int next_in_index = 0;
+    public ByteCursor(byte[] src){ this.src = src;}
+	
 	public byte NextByte() {
 		return src[next_in_index++];
 	}
