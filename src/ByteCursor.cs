@@ -8,25 +8,14 @@ internal sealed class ByteCursor {
     private int next_in_index = 0;
     public ByteCursor(byte[] src){ this.src = src;}
 	
-	public byte NextByte() {
-		return src[next_in_index++];
-	}
-	
 	public byte ReadByte() {
-		return NextByte();
+		return src[next_in_index++];
 	}
 	
 	public ushort ReadUInt16() {
 		ushort value = (ushort)(src[next_in_index] | src[next_in_index + 1] << 8);
 		next_in_index += 2;
 		return value;
-	}
-	
-	/// <summary>
-	/// A count or position word.
-	/// </summary>
-	public int ParseSize() {
-		return ReadUInt16();
 	}
 	
 	/// <summary>

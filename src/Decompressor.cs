@@ -28,12 +28,12 @@ public static class Decompressor {
 		ByteCursor reader = new ByteCursor(src);
 		int dest_index = 0;
 		while (true) {
-			byte first_byte = reader.NextByte();
+			byte first_byte = reader.ReadByte();
 			// Top bit clear means a two-byte back-reference relative to the current output
 			// position. Example: bytes 0x25 0x10 give count ((0x25 & 112) >> 4) + 3 = 5 and
 			// distance (5 << 8) + 16 = 1296.
 			if((first_byte & (1<<7)) == 0){
-				byte second_byte = reader.NextByte();
+				byte second_byte = reader.ReadByte();
 				// Bits 4 to 6 hold the count minus three, so this form copies 3 to 10 bytes.
 				int number_of_bytes_to_copy = ((first_byte & 112) >> 4) + 3;
 				// The low nibble and the second byte form a 12-bit distance, 0 to 4095.
@@ -54,17 +54,17 @@ public static class Decompressor {
 					dest_index += literal_bytes;
 				}
 			} else {
-					int ii = first_byte & (128 - 64 - 1);
+					int command = first_byte & (128 - 64 - 1);
 					// 62 is a fill, with the count read first and then the byte.
-					if(ii == 62){
-						int num = reader.ParseSize();
-						byte repeated_byte = reader.NextByte();
+					if(command == 62){
+						int num = reader.ReadUInt16();
+						byte repeated_byte = reader.ReadByte();
 						for(int end = dest_index + num; dest_index < end; dest_index++){
 							dest[dest_index] = repeated_byte;
 						}
-					} else if (ii == 63){
-						int num = reader.ParseSize();
-						int old_byte_index = reader.ParseSize();
+					} else if (command == 63){
+						int num = reader.ReadUInt16();
+						int old_byte_index = reader.ReadUInt16();
 						if(old_byte_index >= dest_index){
 							throw new System.NotImplementedException(String.Format(StringResolver.ResolveString(386732359), old_byte_index, dest_index));
 						}
@@ -72,9 +72,9 @@ public static class Decompressor {
 							dest[dest_index] = dest[old_byte_index++];
 						}
 					} else {
-						// Other values copy ii + 3 bytes, so 3 to 64.
-						int number_to_copy = ii+(3);
-						int old_byte_index = reader.ParseSize();
+						// Other values copy command + 3 bytes, so 3 to 64.
+						int number_to_copy = command + 3;
+						int old_byte_index = reader.ReadUInt16();
 						if(old_byte_index >= dest_index){
 							throw new System.NotImplementedException(String.Format(StringResolver.ResolveString(386732359), old_byte_index, dest_index));
 						}
