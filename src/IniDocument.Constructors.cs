@@ -4,9 +4,9 @@ using System.IO;
 using System.Collections.Generic;
 
 public sealed partial class IniDocument { 
-	protected List<IniSection> Sections;
-	protected List<String> Lines;
-	protected String Preamble;
+	private List<IniSection> Sections;
+	private List<String> Lines;
+	private String Preamble;
 	public String FilePath;
 	
 	/// <summary>
@@ -22,22 +22,21 @@ public sealed partial class IniDocument {
 	public static bool DefaultPreserveOrder = true;
 	public static Encoding DefaultEncoding = Encoding.UTF8;
 	
-	public IniDocument(String iniFileName, bool reformat, NewlineMode formatting, Encoding encoding) {
+	public IniDocument(String iniFileName, bool preserveOrder, NewlineMode newline, Encoding encoding) {
 		if(encoding == null)
 			throw new ArgumentNullException(StringResolver.ResolveString(386734768));
 		if(iniFileName == null)
 			throw new ArgumentNullException(StringResolver.ResolveString(386734755));
-		// The reformat argument is stored as PreserveOrder.
-		this.PreserveOrder = reformat;
-		this.Newline = formatting;
+		this.PreserveOrder = preserveOrder;
+		this.Newline = newline;
 		OpenFile(iniFileName, encoding);
 	}
 	
-	public IniDocument(String iniFileName, bool reformat, NewlineMode formatting) : this(iniFileName, reformat, formatting, DefaultEncoding){}
-	public IniDocument(String iniFileName, bool reformat) : this(iniFileName, reformat, DefaultNewline, DefaultEncoding){}
-	public IniDocument(String iniFileName, NewlineMode formatting, Encoding encoding) : this(iniFileName, DefaultPreserveOrder, formatting, encoding){}
+	public IniDocument(String iniFileName, bool preserveOrder, NewlineMode newline) : this(iniFileName, preserveOrder, newline, DefaultEncoding){}
+	public IniDocument(String iniFileName, bool preserveOrder) : this(iniFileName, preserveOrder, DefaultNewline, DefaultEncoding){}
+	public IniDocument(String iniFileName, NewlineMode newline, Encoding encoding) : this(iniFileName, DefaultPreserveOrder, newline, encoding){}
 	public IniDocument(String iniFileName, Encoding encoding) : this(iniFileName, DefaultPreserveOrder, DefaultNewline, encoding){}
-	public IniDocument(String iniFileName, NewlineMode formatting) : this(iniFileName, DefaultPreserveOrder, formatting, DefaultEncoding){}
+	public IniDocument(String iniFileName, NewlineMode newline) : this(iniFileName, DefaultPreserveOrder, newline, DefaultEncoding){}
 	public IniDocument(String iniFileName) : this(iniFileName, DefaultPreserveOrder, DefaultNewline, DefaultEncoding){}
 	
 	
@@ -47,21 +46,21 @@ public sealed partial class IniDocument {
 	/// The content is encoded and then read back with the same encoding, so ReadData parses it as
 	/// it would parse a file. FilePath is only recorded here.
 	/// </summary>
-	public IniDocument(String iniFileName, String iniContent, bool reformat, NewlineMode formatting, Encoding enconding){
+	public IniDocument(String iniFileName, String iniContent, bool preserveOrder, NewlineMode newline, Encoding encoding){
 		this.FilePath = iniFileName;
-		this.Newline = formatting;
-		this.PreserveOrder = reformat;
-		this.TextEncoding = enconding;
+		this.Newline = newline;
+		this.PreserveOrder = preserveOrder;
+		this.TextEncoding = encoding;
 		byte[] bytes = this.TextEncoding.GetBytes(iniContent);
 		MemoryStream ms = new MemoryStream(bytes);
 		StreamReader sr = new StreamReader(ms, this.TextEncoding);
 		ReadData(sr);
 	}
 	public IniDocument(String iniFileName, String iniContent) : this(iniFileName, iniContent, DefaultPreserveOrder, DefaultNewline, DefaultEncoding){}
-	public IniDocument(String iniFileName, String iniContent, NewlineMode formatting) : this(iniFileName, iniContent, DefaultPreserveOrder, formatting, DefaultEncoding){}
+	public IniDocument(String iniFileName, String iniContent, NewlineMode newline) : this(iniFileName, iniContent, DefaultPreserveOrder, newline, DefaultEncoding){}
 	public IniDocument(String iniFileName, String iniContent, Encoding encoding) : this(iniFileName, iniContent, DefaultPreserveOrder, DefaultNewline, encoding){}
-	public IniDocument(String iniFileName, String iniContent, NewlineMode formatting, Encoding encoding) : this(iniFileName, iniContent, DefaultPreserveOrder, formatting, encoding){}
-	public IniDocument(String iniFileName, String iniContent, bool reformat) : this(iniFileName, iniContent, reformat, DefaultNewline, DefaultEncoding){}
-	public IniDocument(String iniFileName, String iniContent, bool reformat, NewlineMode formatting) : this(iniFileName, iniContent, reformat, formatting, DefaultEncoding){}
+	public IniDocument(String iniFileName, String iniContent, NewlineMode newline, Encoding encoding) : this(iniFileName, iniContent, DefaultPreserveOrder, newline, encoding){}
+	public IniDocument(String iniFileName, String iniContent, bool preserveOrder) : this(iniFileName, iniContent, preserveOrder, DefaultNewline, DefaultEncoding){}
+	public IniDocument(String iniFileName, String iniContent, bool preserveOrder, NewlineMode newline) : this(iniFileName, iniContent, preserveOrder, newline, DefaultEncoding){}
 		
 }
