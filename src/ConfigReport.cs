@@ -33,40 +33,40 @@ public sealed class ConfigReport
         // Load the new file to test.
         IniDocument editorFile = new IniDocument(path, IniDocument.GetDefaultEncoding());
         // List of sections in the distributed file.
-        List<string> unitFlags = DefaultFile.GetSectionKeys();
-        List<string> terrainFlags;
-        List<string> spawnData;
-        string defaultUnitFlag;
-        string editedUnitFlag;
-        if (unitFlags != null)
+        List<string> sections = DefaultFile.GetSectionKeys();
+        List<string> keys;
+        List<string> spawnKeys;
+        string defaultValue;
+        string editedValue;
+        if (sections != null)
         {
-            foreach (string part in unitFlags)
+            foreach (string section in sections)
             {
                 // Pass one walks only keys that exist in the shipped defaults. Keys present only
                 // in the edited file are left to pass two.
-                terrainFlags = DefaultFile.GetKeys(part);
-                if (terrainFlags != null)
+                keys = DefaultFile.GetKeys(section);
+                if (keys != null)
                 {
-                    foreach (string flags in terrainFlags)
+                    foreach (string key in keys)
                     {
                         // Only the first space-separated word is compared, so "12 a" and "12 b"
                         // count as equal. A missing default gives an empty string.
-                        defaultUnitFlag = DefaultFile.GetString(part, flags, string.Empty).Split(' ')[0];
+                        defaultValue = DefaultFile.GetString(section, key, string.Empty).Split(' ')[0];
                         // A key missing from the edited file falls back to the default and so
                         // never counts as a change.
-                        editedUnitFlag = editorFile.GetString(part, flags, defaultUnitFlag).Split(' ')[0];
+                        editedValue = editorFile.GetString(section, key, defaultValue).Split(' ')[0];
                         // Values are compared without regard to case.
-                        if (editedUnitFlag.ToLower() !=  defaultUnitFlag.ToLower())
+                        if (editedValue.ToLower() !=  defaultValue.ToLower())
                         {
-                            // Only the PatchUnitFlags keys of this one ignored section set
+                            // Only the PatchKeys of this one ignored section set
                             // HasIssues; its other keys are still listed. These lists are checked
                             // against lowercased names, so entries only match when stored in
                             // lowercase.
-                            if (part.ToLower() == StringResolver.ResolveString(386733110) && PatchUnitFlags.Contains(flags.ToLower()))
+                            if (section.ToLower() == StringResolver.ResolveString(386733110) && PatchKeys.Contains(key.ToLower()))
                             {
                                 HasIssues = true;
                             }
-                            else if (!IgnoreUnitFlagKeys.Contains(part.ToLower()))
+                            else if (!IgnoredSections.Contains(section.ToLower()))
                             {
                                 // Any section outside the ignore list counts, whatever key
                                 // changed.
@@ -74,50 +74,50 @@ public sealed class ConfigReport
                             }
                             // Every difference is listed, whether or not it set HasIssues.
                             // Arguments go in this order: key, section, default, edited.
-                            Messages.Add(string.Format(DifferenceFormat, flags, part, defaultUnitFlag, editedUnitFlag));
+                            Messages.Add(string.Format(DifferenceFormat, key, section, defaultValue, editedValue));
                         }
                     }
                 }
             }
         }
         // Check for terrain changes that are completly new.
-        unitFlags = editorFile.GetSectionKeys();
+        sections = editorFile.GetSectionKeys();
         // Pass two walks the sections of the edited file itself.
-        if(unitFlags != null)
+        if(sections != null)
         {
-            foreach(string part in unitFlags)
+            foreach(string section in sections)
             {
                 // Check if it is a terrain reader header.
-                if(TerrainHeaders.Contains(part.ToLower()))
+                if(TerrainHeaders.Contains(section.ToLower()))
                 {
                     // Any key in a known terrain section counts, whether or not the defaults hold
                     // the same key.
-                    terrainFlags = editorFile.GetKeys(part);
-                    if(terrainFlags != null)
+                    keys = editorFile.GetKeys(section);
+                    if(keys != null)
                     {
-                        int size = terrainFlags.Count;
+                        int size = keys.Count;
                         // An empty section adds no message and leaves HasIssues unchanged.
                         if (size >= 1)
                         {
                             // Always a change.
                             HasIssues = true;
                             // Arguments: key count, then section name.
-                            Messages.Add(string.Format(CountFormatA, size, part));
+                            Messages.Add(string.Format(TerrainCountFormat, size, section));
                         }
                     }
                 }
-                else if(TerrainSpawnHeaders.Contains(part.ToLower()))
+                else if(TerrainSpawnHeaders.Contains(section.ToLower()))
                 {
                     // A section found in both lists is only counted under TerrainHeaders, because
                     // that check runs first.
-                    spawnData = editorFile.GetKeys(part);
-                    if(spawnData != null)
+                    spawnKeys = editorFile.GetKeys(section);
+                    if(spawnKeys != null)
                     {
-                        int size = spawnData.Count;
+                        int size = spawnKeys.Count;
                         if (size >= 1)
                         {
                             HasIssues = true;
-                            Messages.Add(string.Format(CountFormatB, size, part));
+                            Messages.Add(string.Format(SpawnCountFormat, size, section));
                         }
                     }
                 }
@@ -181,8 +181,8 @@ public sealed class ConfigReport
     public static string StatusFailDetail = StringResolver.ResolveString(386733839);
     public static string StatusOkDetail = StringResolver.ResolveString(386733945);
     public static string DifferenceFormat = StringResolver.ResolveString(386733929);
-    public static string CountFormatA = StringResolver.ResolveString(386733229);
-    public static string CountFormatB = StringResolver.ResolveString(386733196);
+    public static string TerrainCountFormat = StringResolver.ResolveString(386733229);
+    public static string SpawnCountFormat = StringResolver.ResolveString(386733196);
 
     /// <summary>
     /// INI file that is distrubuted with the editor.
@@ -192,7 +192,7 @@ public sealed class ConfigReport
     /// <summary>
     /// Sections whose changes don't require an update.
     /// </summary>
-    private static List<string> IgnoreUnitFlagKeys = new List<string>()
+    private static List<string> IgnoredSections = new List<string>()
     {
         StringResolver.ResolveString(386733110),
         StringResolver.ResolveString(386733092),
@@ -215,7 +215,7 @@ public sealed class ConfigReport
     /// <summary>
     /// Keys of the first ignored section whose changes still require an update.
     /// </summary>
-    private static List<string> PatchUnitFlags = new List<string>()
+    private static List<string> PatchKeys = new List<string>()
     {
         StringResolver.ResolveString(386733556),
         StringResolver.ResolveString(386733537),
