@@ -346,16 +346,16 @@ internal sealed class TileMapRenderer
         graphics.PixelOffsetMode = PixelOffsetMode.Half;
         graphics.DrawImage(image, 0, 0, result.Width, result.Height);
         image.Dispose();
-        DrawMarkers(ref graphics, scale);
+        DrawMarkers(graphics, scale);
         graphics.Dispose();
         return result;
     }
 
-    private void DrawMarkers(ref Graphics graphics, int scale)
+    private void DrawMarkers(Graphics graphics, int scale)
     {
         for (int number = 1; number < 9; number++)
         {
-            DrawMarker(ref graphics, number, scale);
+            DrawMarker(graphics, number, scale);
         }
     }
 
@@ -364,7 +364,7 @@ internal sealed class TileMapRenderer
     /// sprite at scale 3 shifts 4 cells, so it starts 12 pixels left of and above the cell's
     /// corner.
     /// </summary>
-    private void DrawMarker(ref Graphics graphics, int number, int scale)
+    private void DrawMarker(Graphics graphics, int number, int scale)
     {
         Marker marker = markers[number - 1];
         if (!marker.Present)
@@ -399,7 +399,7 @@ internal sealed class TileMapRenderer
             {
                 // Each chunk is a length word with bit 29 cleared, then its data. ReadUInt32
                 // throwing EndOfStreamException is what ends the loop.
-                uint chunkLength = reader.ReadUInt32() & 3758096383u;
+                uint chunkLength = reader.ReadUInt32() & 0xDFFFFFFFu;
                 // Every chunk unpacks into a fresh 8192-byte buffer, and the whole buffer is
                 // appended, whatever the unpacked size.
                 byte[] chunk = new byte[8192];
@@ -416,7 +416,7 @@ internal sealed class TileMapRenderer
         {
             result.Write(chunk, 0, chunk.Length);
         }
-        result.Position = 0L;
+        result.Position = 0;
         return result;
     }
 
