@@ -264,7 +264,7 @@ internal static partial class StringResolver
                     streamKey = callerSeed;
                     callerSeed = 0;
                     streamKey ^= seed ^ 1921187080 ^ key;
-                    long ticks = ClockSource.GetTimestamp();
+                    long ticks = Stopwatch.GetTimestamp();
                     streamKey ^= (int)ticks;
                     streamKey ^= -1230502824 + seed + key;
                     streamKey ^= (seed ^ -1064277886) - key;
