@@ -15,7 +15,7 @@ public sealed partial class IniDocument {
 	/// </summary>
 	public bool PreserveOrder = DefaultPreserveOrder;
 	public NewlineMode Newline = DefaultNewline;
-	public Encoding TextEncoding = CreateDefaultEncoding();
+	public Encoding TextEncoding = GetDefaultEncoding();
 	
 	public static NewlineMode DefaultNewline = NewlineMode.Windows;
 	public static bool Verbose = false;

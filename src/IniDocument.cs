@@ -20,10 +20,6 @@ public sealed partial class IniDocument {
 		return DefaultEncoding;
 	}
 	
-	private static Encoding CreateDefaultEncoding() {
-		return GetDefaultEncoding();
-	}
-	
 	private void OpenFile(String iniFileName, Encoding encoding) {
 		this.FilePath = iniFileName;
 		this.TextEncoding = encoding;
